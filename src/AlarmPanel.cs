@@ -18,6 +18,10 @@ namespace TORLANEX.Widgets
 		private System.ComponentModel.IContainer components;
 		private BitmapButton m_btnReset;
 		private BitmapButton m_btnMute;
+		/// <summary>
+		/// Raised with the button's command type when the mute or reset button is clicked.
+		/// </summary>
+		public event WidgetCommandEvent WidgetCommand;
 		public AlarmPanel()
 		{
 			// 该调用是 Windows.Forms 窗体设计器所必需的。
@@ -26,6 +30,8 @@ namespace TORLANEX.Widgets
 		}
 		private void LoadCommandType()
 		{
+			m_btnMute.Click += (sender, e) => OnWidgetCommand(ButtonCommandType.AlarmMute);
+			m_btnReset.Click += (sender, e) => OnWidgetCommand(ButtonCommandType.AlarmReset);
 			// A button keeps the image set in the designer when no image is found for its command.
 			Image muteImage = ImageLoader.GetImage(ButtonCommandType.AlarmMute);
 			if (muteImage != null)
@@ -36,6 +42,13 @@ namespace TORLANEX.Widgets
 			if (resetImage != null)
 			{
 				m_btnReset.BackImage = resetImage;
+			}
+		}
+		private void OnWidgetCommand(ButtonCommandType type)
+		{
+			if (WidgetCommand != null)
+			{
+				WidgetCommand(this, new WidgetEventArgs(type));
 			}
 		}
 		protected override void OnSizeChanged(EventArgs e)

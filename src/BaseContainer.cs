@@ -317,7 +317,7 @@ namespace TORLANEX.Widgets
                     value = this.Name.ToString();
                 }
 
-                SetText(value);
+                OnSetText(value);
             }
         }
 

@@ -34,9 +34,8 @@ namespace TORLANEX.Widgets
             }
             set
             {
-                // The backing field starts as "" and is only ever changed here, so a null value is
-                // stored once; after that, later sets are ignored and the field stays null.
-                if (m_strText != null)
+                // A null value is ignored, so the field never becomes null.
+                if (value != null)
                 {
                     m_strText = value;
                 }

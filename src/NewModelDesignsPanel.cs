@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TORLANEX.CommonLib;
 using TORLANEX.ResourceLoader;
+using TORLANEX.WidgetPool;
 using TORLANEX.Global;
 
 namespace TORLANEX.Widgets
@@ -26,6 +27,10 @@ namespace TORLANEX.Widgets
         Label m_labDesc;
 
         private bool m_bLoadIcon = false;
+        /// <summary>
+        /// Raised with the button's command type when the add or delete button is clicked.
+        /// </summary>
+        public event WidgetCommandEvent WidgetCommand;
         public NewModelDesignsPanel()
         {
             InitializeComponent();
@@ -54,7 +59,7 @@ namespace TORLANEX.Widgets
 
                 // Centres the add/delete pair, which is two buttons plus an 8-pixel gap, and
                 // places it 32 pixels above the bottom.
-                x = (this.ClientSize.Width - m_btnDelete.Width - 8) / 2;
+                x = (this.ClientSize.Width - m_btnAdd.Width - m_btnDelete.Width - 8) / 2;
                 y = this.ClientSize.Height - m_btnDelete.Height - 32;
                 m_btnAdd.SetBounds(x, y, m_btnAdd.Width, m_btnAdd.Height);
 
@@ -90,6 +95,8 @@ namespace TORLANEX.Widgets
         /// </summary>
         private void LoadCommandType()
         {
+            m_btnAdd.Click += (sender, e) => OnWidgetCommand(ButtonCommandType.EVENT_ON_SELECT_IMAGE);
+            m_btnDelete.Click += (sender, e) => OnWidgetCommand(ButtonCommandType.EVENT_ON_REMOVE_IMAGE);
             // Any exception from ImageLoader leaves the buttons without an image and records the
             // failure in m_bLoadIcon.
             Boolean bLoadOK = true;
@@ -112,6 +119,13 @@ namespace TORLANEX.Widgets
             }
             m_bLoadIcon = bLoadOK;
 
+        }
+        private void OnWidgetCommand(ButtonCommandType type)
+        {
+            if (WidgetCommand != null)
+            {
+                WidgetCommand(this, new WidgetEventArgs(type));
+            }
         }
         #region IWidget...
         public void ShowIt() 

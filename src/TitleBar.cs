@@ -77,9 +77,10 @@ namespace TORLANEX.Widgets
 
             PointF point1 = new PointF(x1, y);
             PointF point2 = new PointF(x2,y);
-            // The line is drawn even when ShowBorderLine is false, because this method never reads
-            // that flag.
-            e.Graphics.DrawLine(new Pen(BorderLineColor, BorderLineWidth), point1, point2);
+            if (ShowBorderLine)
+            {
+                e.Graphics.DrawLine(new Pen(BorderLineColor, BorderLineWidth), point1, point2);
+            }
         }
 
         protected override void Dispose(bool disposing)
