@@ -10,12 +10,12 @@ namespace TORLANEX.Widgets.Tests
 {
     public class PanelTests
     {
-        private static readonly Tuple<Func<Control>, string, ButtonCommandType>[] Buttons =
+        private static readonly (Func<Control> Create, string Button, ButtonCommandType Type)[] Buttons =
         {
-            Tuple.Create<Func<Control>, string, ButtonCommandType>(() => new AlarmPanel(), "m_btnMute", ButtonCommandType.AlarmMute),
-            Tuple.Create<Func<Control>, string, ButtonCommandType>(() => new AlarmPanel(), "m_btnReset", ButtonCommandType.AlarmReset),
-            Tuple.Create<Func<Control>, string, ButtonCommandType>(() => new NewModelDesignsPanel(), "m_btnAdd", ButtonCommandType.EVENT_ON_SELECT_IMAGE),
-            Tuple.Create<Func<Control>, string, ButtonCommandType>(() => new NewModelDesignsPanel(), "m_btnDelete", ButtonCommandType.EVENT_ON_REMOVE_IMAGE),
+            (() => new AlarmPanel(), "m_btnMute", ButtonCommandType.AlarmMute),
+            (() => new AlarmPanel(), "m_btnReset", ButtonCommandType.AlarmReset),
+            (() => new NewModelDesignsPanel(), "m_btnAdd", ButtonCommandType.EVENT_ON_SELECT_IMAGE),
+            (() => new NewModelDesignsPanel(), "m_btnDelete", ButtonCommandType.EVENT_ON_REMOVE_IMAGE),
         };
 
         [Fact]
@@ -23,8 +23,8 @@ namespace TORLANEX.Widgets.Tests
         {
             foreach (var entry in Buttons)
             {
-                BitmapButton button = (BitmapButton)entry.Item1().Controls[entry.Item2];
-                Color expected = ((Bitmap)ImageLoader.GetImage(entry.Item3)).GetPixel(0, 0);
+                BitmapButton button = (BitmapButton)entry.Create().Controls[entry.Button];
+                Color expected = ((Bitmap)ImageLoader.GetImage(entry.Type)).GetPixel(0, 0);
                 Assert.Equal(expected, ((Bitmap)button.BackImage).GetPixel(0, 0));
             }
         }
@@ -40,22 +40,14 @@ namespace TORLANEX.Widgets.Tests
         {
             foreach (var entry in Buttons)
             {
-                Control panel = entry.Item1();
+                Control panel = entry.Create();
                 object sender = null;
                 WidgetEventArgs received = null;
                 WidgetCommandEvent handler = (s, args) => { sender = s; received = args; };
-                AlarmPanel alarm = panel as AlarmPanel;
-                if (alarm != null)
-                {
-                    alarm.WidgetCommand += handler;
-                }
-                else
-                {
-                    ((NewModelDesignsPanel)panel).WidgetCommand += handler;
-                }
-                UiHelpers.Raise(panel.Controls[entry.Item2], "OnClick", EventArgs.Empty);
+                panel.GetType().GetEvent("WidgetCommand").AddEventHandler(panel, handler);
+                UiHelpers.Raise(panel.Controls[entry.Button], "OnClick", EventArgs.Empty);
                 Assert.Same(panel, sender);
-                Assert.Equal(entry.Item3, received.CommandType);
+                Assert.Equal(entry.Type, received.CommandType);
             }
         }
 
