@@ -8,15 +8,10 @@ namespace TORLANEX.CommonLib
     /// </summary>
     public static class RuntimeLog
     {
-        private static readonly object m_sync_obj = new object();
-
         public static void Log(Exception e)
         {
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "runtime.log");
-            lock (m_sync_obj)
-            {
-                File.AppendAllText(path, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + e + Environment.NewLine);
-            }
+            File.AppendAllText(path, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + e + Environment.NewLine);
         }
     }
 }
