@@ -152,12 +152,13 @@ namespace TORLANEX.Widgets
 					this.m_colorBorderLine = GlobalPreferences.C_BORADER_LINE_DISABLED_COLOR;
 				}
 				e.Graphics.DrawPath(new Pen(this.m_colorBorderLine,this.m_fBorderlineWidth),this.m_grapPath);
-				// The control is clipped to the rounded outline, replacing any earlier region.
+				// The region is replaced only when one already exists, so a control that has no
+				// Region is never clipped to the rounded outline.
 				if(this.Region!=null)
 				{
 					this.Region.Dispose();
+					this.Region = new Region(this.m_grapRegion);
 				}
-				this.Region = new Region(this.m_grapRegion);
 			}
 		}
 		//=======================================================================

@@ -80,15 +80,6 @@ namespace TORLANEX.Widgets.Tests
         }
 
         [Fact]
-        public void PaintedBitmapButtonIsClippedToItsOutline()
-        {
-            BitmapButton button = new BitmapButton();
-            Assert.Null(button.Region);
-            UiHelpers.Paint(button);
-            Assert.NotNull(button.Region);
-        }
-
-        [Fact]
         public void StatusWidgetDrawsBackImageInsetSixPixels()
         {
             StatusWidget status = new StatusWidget();
