@@ -204,7 +204,10 @@ namespace TORLANEX.Widgets
                     SetGraphicsPath();
                     if (m_grapPath != null && m_bShowBorderLine)
                     {
-                        e.Graphics.DrawPath(new Pen(m_colorBorderLine, m_fBorderlineWidth), m_grapPath);
+                        using (Pen pen = new Pen(m_colorBorderLine, m_fBorderlineWidth))
+                        {
+                            e.Graphics.DrawPath(pen, m_grapPath);
+                        }
 
                         if (RectangleF.Empty != m_txtRectf && Text != null && Text.Length >0)
                         {
@@ -214,14 +217,19 @@ namespace TORLANEX.Widgets
 
                             // Paints the caption's own rectangle in the back colour so the border
                             // never shows behind the text.
-                            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), m_txtRectf);
+                            using (SolidBrush backBrush = new SolidBrush(this.BackColor))
+                            {
+                                e.Graphics.FillRectangle(backBrush, m_txtRectf);
+                            }
                             e.Graphics.DrawString(Text, this.Font, fillBrush, point);
+                            fillBrush.Dispose();
                         }
 
-                        if (m_grapRegion != null)
+                        if (m_grapRegion != null && this.Region == null)
                         {
                             // Clips the control to the rounded outer shape. This happens only
                             // while the border is shown; otherwise the previous region stays.
+                            // Setting the region redraws the control, so it is set once per size.
                             this.Region = new Region(m_grapRegion);
                         }
                     }
@@ -232,8 +240,8 @@ namespace TORLANEX.Widgets
         }
 
         /// <summary>
-        /// Discards both paths after a resize so that no outdated geometry is used before the next
-        /// paint rebuilds it.
+        /// Discards both paths and the region after a resize so that no outdated geometry is used
+        /// before the next paint rebuilds it.
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
@@ -254,6 +262,7 @@ namespace TORLANEX.Widgets
                     }
 
                 }
+                this.Region = null;
                 Invalidate();
             }catch(Exception ex){
                 RuntimeLog.Log(ex);

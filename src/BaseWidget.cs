@@ -139,19 +139,22 @@ namespace TORLANEX.Widgets
 			{
 				this.SetGraphicsPath();
 			}
-			// The border colour is taken from the Enabled state on every paint, so a colour set
-			// through BorderLineColor is replaced whenever the border is drawn.
+			// An enabled control draws its border in BorderLineColor, a disabled one in the disabled
+			// colour.
 			if(this.m_grapPath != null && this.m_bShowBorderLine == true )
 			{
+				Color BorderColor;
 				if(this.Enabled==true)
 				{
-					this.m_colorBorderLine = GlobalPreferences.C_BORADER_LINE_ENABLED_COLOR;
+					BorderColor = this.m_colorBorderLine;
 				}
 				else
 				{
-					this.m_colorBorderLine = GlobalPreferences.C_BORADER_LINE_DISABLED_COLOR;
+					BorderColor = GlobalPreferences.C_BORADER_LINE_DISABLED_COLOR;
 				}
-				e.Graphics.DrawPath(new Pen(this.m_colorBorderLine,this.m_fBorderlineWidth),this.m_grapPath);
+				Pen BorderPen = new Pen(BorderColor,this.m_fBorderlineWidth);
+				e.Graphics.DrawPath(BorderPen,this.m_grapPath);
+				BorderPen.Dispose();
 				// The region is replaced only when one already exists, so a control that has no
 				// Region is never clipped to the rounded outline.
 				if(this.Region!=null)
@@ -191,6 +194,14 @@ namespace TORLANEX.Widgets
 				if (components != null)
 				{
 					components.Dispose();
+				}
+				if(this.m_grapPath != null)
+				{
+					this.m_grapPath.Dispose();
+				}
+				if(this.m_grapRegion != null)
+				{
+					this.m_grapRegion.Dispose();
 				}
 			}
 			base.Dispose( disposing );

@@ -31,6 +31,15 @@ namespace TORLANEX.Widgets
 				{
 					components.Dispose();
 				}
+				this.m_showtimer.Dispose();
+				if(this.m_grapPath != null)
+				{
+					this.m_grapPath.Dispose();
+				}
+				if(this.m_grapRegion != null)
+				{
+					this.m_grapRegion.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -165,6 +174,7 @@ namespace TORLANEX.Widgets
 				// The stored height includes the border width, so a set value of 32 with a width
 				// of 3 gives 35; zero or less falls back to 16 before the border is added.
 				this.m_titleHeight = value + BorderLineWidth;
+				this.m_rectTitleRect.Height = this.m_titleHeight;
 				this.Invalidate();
 			}
 		}
@@ -292,22 +302,30 @@ namespace TORLANEX.Widgets
 			float titleTop	= (height-stringsize.Height)/2;
 			PointF pos		= new PointF(titleLeft,titleTop);
 
-			e.Graphics.DrawString(this.Text,TitleFont,new SolidBrush(GlobalPreferences.C_FORE_COLOR),pos);
+			SolidBrush TitleBrush = new SolidBrush(GlobalPreferences.C_FORE_COLOR);
+			e.Graphics.DrawString(this.Text,TitleFont,TitleBrush,pos);
+			TitleBrush.Dispose();
 			TitleFont.Dispose();
 
 			if(this.m_grapPath != null && this.m_bShowBorderLine == true )
 			{
-				e.Graphics.DrawPath(new Pen(this.m_colorBorderLine,this.m_fBorderlineWidth),this.m_grapPath);
-				// The window is clipped to the rounded outline only while the border is shown.
-				this.Region = new Region(this.m_grapRegion);
+				Pen BorderPen = new Pen(this.m_colorBorderLine,this.m_fBorderlineWidth);
+				e.Graphics.DrawPath(BorderPen,this.m_grapPath);
+				BorderPen.Dispose();
+				// The window is clipped to the rounded outline only while the border is shown. Setting
+				// the region redraws the window, so it is set once per size, not in every paint.
+				if(this.Region == null)
+				{
+					this.Region = new Region(this.m_grapRegion);
+				}
 			}
 		}
 		//=======================================================================
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			base.OnSizeChanged (e);
-			// The old paths are disposed and set to null so the next paint rebuilds them at the
-			// new size.
+			// The old paths are disposed and set to null, and the region dropped, so the next paint
+			// rebuilds them at the new size.
 			if(this.m_grapPath != null)
 			{
 				this.m_grapPath.Dispose();
@@ -318,6 +336,7 @@ namespace TORLANEX.Widgets
 				this.m_grapRegion.Dispose();
 				this.m_grapRegion = null;
 			}
+			this.Region = null;
 			// The drag and redraw area of the title spans the full width and TitleHeight at the
 			// current size.
 			this.m_rectTitleRect = new RectangleF(this.ClientRectangle.X,this.ClientRectangle.Y,this.ClientRectangle.Width,this.m_titleHeight);
@@ -385,7 +404,7 @@ namespace TORLANEX.Widgets
 		{
 			// Width and Height are compared as far edges, which only matches a rectangle whose X
 			// and Y are 0; the title rectangle starts at the client origin, so here it does.
-			if(Rectangle.Empty!=rect && pt.X>=rect.X  && pt.Y>=rect.Y && pt.X<=rect.Width && pt.Y<=rect.Height)
+			if(Rectangle.Empty!=rect && pt.X>=rect.X  && pt.Y>=rect.Y && pt.X<rect.Width && pt.Y<rect.Height)
 			{
 				return true;
 			}

@@ -145,6 +145,7 @@ namespace TORLANEX.Widgets
                             }
                         }
                     }
+                    fontFamily.Dispose();
                 }
 
             }
@@ -155,12 +156,18 @@ namespace TORLANEX.Widgets
             {
                 //首先绘制运行背景图片
                 DrawBackImage(e.Graphics, 12);
-                e.Graphics.FillPath(new SolidBrush(GlobalPreferences.C_BORADER_LINE_ENABLED_COLOR), GrapPath);
+                using (SolidBrush brush = new SolidBrush(GlobalPreferences.C_BORADER_LINE_ENABLED_COLOR))
+                {
+                    e.Graphics.FillPath(brush, GrapPath);
+                }
             }
 
             if (!this.Enabled && GrapPath != null)
             {
-                e.Graphics.FillPath(new SolidBrush(GlobalPreferences.C_BORADER_LINE_DISABLED_COLOR), GrapPath);
+                using (SolidBrush brush = new SolidBrush(GlobalPreferences.C_BORADER_LINE_DISABLED_COLOR))
+                {
+                    e.Graphics.FillPath(brush, GrapPath);
+                }
             }
         }
         /// <summary>
@@ -179,7 +186,10 @@ namespace TORLANEX.Widgets
                 int height = ClientRectangle.Height - Offset * 2 - HOffset;
                 Rectangle imgRect = new Rectangle(clientX, clientY, width, height);
                 //先绘制GrapPath画出的区域背景，在绘制选中的图片
-                grap.FillPath(new SolidBrush(GlobalPreferences.C_BACK_COLOR), GrapPath);
+                using (SolidBrush backBrush = new SolidBrush(GlobalPreferences.C_BACK_COLOR))
+                {
+                    grap.FillPath(backBrush, GrapPath);
+                }
 
                 //绘制图片
                 grap.DrawImage(BackImage, imgRect);
@@ -217,6 +227,7 @@ namespace TORLANEX.Widgets
                         }
                     }
                 }
+                fontFamily.Dispose();
             }
         }
 

@@ -61,7 +61,9 @@ namespace TORLANEX.Widgets
 			Rectangle imageRect	= new Rectangle(x,y,width,height);
 			// The rounded outline is filled first so the image sits on the theme back colour, and
 			// the fill also covers the border stroke drawn by the base paint.
-			grap.FillPath(new SolidBrush(GlobalPreferences.C_BACK_COLOR),this.GrapPath);
+			SolidBrush BackBrush = new SolidBrush(GlobalPreferences.C_BACK_COLOR);
+			grap.FillPath(BackBrush,this.GrapPath);
+			BackBrush.Dispose();
 			grap.DrawImage(this.BackImage,imageRect);
 		}
 		/// <summary>

@@ -79,7 +79,10 @@ namespace TORLANEX.Widgets
             PointF point2 = new PointF(x2,y);
             if (ShowBorderLine)
             {
-                e.Graphics.DrawLine(new Pen(BorderLineColor, BorderLineWidth), point1, point2);
+                using (Pen pen = new Pen(BorderLineColor, BorderLineWidth))
+                {
+                    e.Graphics.DrawLine(pen, point1, point2);
+                }
             }
         }
 

@@ -54,6 +54,23 @@ namespace TORLANEX.Widgets.Tests
         }
 
         [Fact]
+        public void PaintsSetTheRoundedRegionOncePerSize()
+        {
+            BaseWin win = new BaseWin();
+            int regionChanges = 0;
+            win.RegionChanged += (sender, args) => regionChanges++;
+            UiHelpers.Paint(win);
+            UiHelpers.Paint(win);
+            Assert.Equal(1, regionChanges);
+
+            win.ClientSize = new Size(400, 300);
+            using (Graphics graphics = Graphics.FromImage(UiHelpers.Paint(win)))
+            {
+                Assert.Equal(398, win.Region.GetBounds(graphics).Width);
+            }
+        }
+
+        [Fact]
         public void FormShowingEventArgsClampsOpacityToZeroToOne()
         {
             Assert.Equal(1.0, new FormShowingEventArgs(1.5).Opacity);

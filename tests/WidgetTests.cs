@@ -113,7 +113,11 @@ namespace TORLANEX.Widgets.Tests
             BaseContainer box = new BaseContainer();
             box.BackColor = Color.Black;
             box.Text = "WWW";
+            int regionChanges = 0;
+            box.RegionChanged += (sender, args) => regionChanges++;
             Assert.True(UiHelpers.HasPixel(UiHelpers.Paint(box), GlobalPreferences.C_FORE_COLOR));
+            UiHelpers.Paint(box);
+            Assert.Equal(1, regionChanges);
 
             box.Name = "box";
             box.Text = "";
