@@ -16,7 +16,7 @@ namespace TORLANEX.Widgets
     public class BitmapButton : BaseWidget
     {
         private IContainer components;
-        private bool m_bPaintting = false;
+        private bool m_bPressed = false;
         private Image m_backImage = null;
 
         /// <summary>
@@ -44,13 +44,13 @@ namespace TORLANEX.Widgets
         }
         private String m_strText = "";
 
-        bool m_bspec_color = false;
+        bool m_bWarnColor = false;
         public bool IsWarnColor
         {
-            get { return m_bspec_color; }
+            get { return m_bWarnColor; }
             set 
             { 
-                m_bspec_color = value;
+                m_bWarnColor = value;
             }
         }
 
@@ -84,14 +84,14 @@ namespace TORLANEX.Widgets
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            m_bPaintting = true;
+            m_bPressed = true;
             Invalidate();
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            m_bPaintting = false;
+            m_bPressed = false;
             Invalidate();
         }
 
@@ -136,7 +136,7 @@ namespace TORLANEX.Widgets
                             }
                             else
                             {
-                                brush = new SolidBrush(m_bspec_color?GlobalPreferences.C_FONT_WARNING_COLOR:GlobalPreferences.C_FORE_COLOR);
+                                brush = new SolidBrush(m_bWarnColor?GlobalPreferences.C_FONT_WARNING_COLOR:GlobalPreferences.C_FORE_COLOR);
                             }
                             if (brush!=null)
                             {
@@ -152,7 +152,7 @@ namespace TORLANEX.Widgets
 
             // Redraws the image and then fills the border path with the border colour over it;
             // nothing is filled unless GrapPath is set.
-            if (m_bPaintting && GrapPath != null)
+            if (m_bPressed && GrapPath != null)
             {
                 //首先绘制运行背景图片
                 DrawBackImage(e.Graphics, 12);
