@@ -362,11 +362,10 @@ namespace TORLANEX.Widgets
 		{
 			if(this.m_bOpening)
 			{
-				double currentOpacity = this.Opacity;
 				// Opacity is clamped to the range 0 to 1, so adding 0.05 per tick must reach
 				// exactly 1.0 for this test to stop the fade-in; about 20 ticks at the 5 ms
 				// interval.
-				if(currentOpacity.CompareTo(1.0)==0)
+				if(this.Opacity.CompareTo(1.0)==0)
 				{
 					this.m_showtimer.Stop();
 					this.m_bOpening = false;
