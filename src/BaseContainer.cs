@@ -323,7 +323,7 @@ namespace TORLANEX.Widgets
                 // An empty or null caption falls back to the control's Name, so Text is never
                 // empty after a set.
                 if (value == null || value.Length < 1) {
-                    value = this.Name.ToString();
+                    value = this.Name;
                 }
 
                 OnSetText(value);

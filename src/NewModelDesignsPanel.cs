@@ -34,7 +34,7 @@ namespace TORLANEX.Widgets
         public NewModelDesignsPanel()
         {
             InitializeComponent();
-            this.ForeColor = TORLANEX.Global.GlobalPreferences.C_FONT_COLOR;
+            this.ForeColor = GlobalPreferences.C_FONT_COLOR;
             
             // Runs after InitializeComponent, because both methods use the child controls it
             // creates.
